@@ -45,7 +45,7 @@ public class PerformanceOptimization : MonoBehaviour
     {
         if (col.transform.CompareTag("EnableDisable") && this.enabled)
         {
-            if (col.gameObject.CompareTag("Enemy"))
+            if (gameObject.CompareTag("Enemy"))
             { body.isKinematic = false; }
             if (anim)
             { anim.enabled = (true); }

@@ -20,7 +20,8 @@ public class PlayerController : Player {
 
 
 	private bool isBusy;
-	private bool isAttack;
+	// The attack lock is the shared Variables.isAttack, which Update reads.
+	private bool isAttack { get { return Variables.isAttack; } set { Variables.isAttack = value; } }
 	private bool isJump;
 	private bool isSkid;
 	

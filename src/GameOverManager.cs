@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameOverManager : MonoBehaviour
+{
+	public void LevelFail()
+	{
+		Variables.isLevelFail = true;
+	}
+}
