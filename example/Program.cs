@@ -19,9 +19,14 @@ public static class Program
 		Console.WriteLine("Mission gone after its pause: " + (GameObject.Find("LevelText") == null));
 
 		Console.WriteLine("Joystick popup on level 0: " + GameObject.Find("JoystickPopup").GetComponent<Image>().enabled);
+		// The animator's state, as its controller would have it once the player runs.
+		Level.player.GetComponent<Animator>().Play("MovementBlendTree");
 		GameObject.FindWithTag("Joystick").GetComponent<EasyMobileJoystick>().position = new Vector2(0, 1);
 		Level.Play(1f);
-		Console.WriteLine("Joystick forward for 1 s: player at " + Level.player.transform.position + ", popup gone: " + (GameObject.Find("JoystickPopup") == null));
+		Console.WriteLine("Joystick forward for 1 s: player at " + Level.player.transform.position + ", music volume " + SoundManager.Instance.BackgroundSoundSource.volume + ", popup gone: " + (GameObject.Find("JoystickPopup") == null));
+		GameObject.FindWithTag("Joystick").GetComponent<EasyMobileJoystick>().position = new Vector2(0.5f, 0.3f);
+		Level.Play(1f);
+		Console.WriteLine("Joystick half right, slow, for 1 s: player at " + Level.player.transform.position + ", heading " + Level.player.transform.eulerAngles.y + ", music volume " + SoundManager.Instance.BackgroundSoundSource.volume);
 		GameObject.FindWithTag("Joystick").GetComponent<EasyMobileJoystick>().position = new Vector2(0, 0);
 
 		Level.attackTrigger.SendMessage("OnTriggerEnter", Level.enemy.GetComponent<Collider>());
@@ -32,7 +37,7 @@ public static class Program
 
 		Level.player.GetComponent<PlayerController>().CarHit();
 		Level.player.GetComponent<PlayerController>().setHealth(0.25f);
-		Console.WriteLine("Car hit: health fill " + health.fillAmount + ", bloody screen " + GameObject.Find("BloodyScreen").GetComponent<Image>().enabled);
+		Console.WriteLine("Car hit, 0.25 damage: health fill " + health.fillAmount + ", bloody screen " + GameObject.Find("BloodyScreen").GetComponent<Image>().enabled);
 		Level.Play(0.5f);
 		Console.WriteLine("After 0.5 s: bloody screen " + GameObject.Find("BloodyScreen").GetComponent<Image>().enabled);
 

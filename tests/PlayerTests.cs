@@ -121,18 +121,9 @@ public class PlayerTests : SceneTest
 		Host.Frame(0.05f);
 		controller.CarHit();
 		Assert.True(enabled<Image>("BloodyScreen"));
-		float z = player.position.z;
-		Level.Play(0.25f);
-		Assert.Equal(z, player.position.z);
-		Level.Play(0.1f);
-		Assert.True(player.position.z > z);
-
+		standsStillFor(0.3f);
 		controller.SkidPlayer();
-		z = player.position.z;
-		Level.Play(0.45f);
-		Assert.Equal(z, player.position.z);
-		Level.Play(0.1f);
-		Assert.True(player.position.z > z);
+		standsStillFor(0.5f);
 	}
 
 	[Fact]
@@ -141,8 +132,14 @@ public class PlayerTests : SceneTest
 		joystick(0, 1);
 		Host.Frame(0.05f);
 		controller.MeleeAttack();
+		standsStillFor(0.35f);
+	}
+
+	// The player, steered forward, stands still until then, and moves on a frame later.
+	void standsStillFor(float seconds)
+	{
 		float z = player.position.z;
-		Level.Play(0.3f);
+		Level.Play(seconds - 0.05f);
 		Assert.Equal(z, player.position.z);
 		Level.Play(0.1f);
 		Assert.True(player.position.z > z);
