@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -45,6 +46,17 @@ public class MenuTests : SceneTest
 		return items;
 	}
 
+	// All three wear item now and no longer item old, and the buy label shows.
+	void wear(Func<CuteCatOutfitController, GameObject[]> items, int old, int now)
+	{
+		foreach (GameObject cat in cats)
+		{
+			Assert.False(items(cat.GetComponent<CuteCatOutfitController>())[old].activeSelf);
+			Assert.True(items(cat.GetComponent<CuteCatOutfitController>())[now].activeSelf);
+		}
+		Assert.True(handler.buyLabel.enabled);
+	}
+
 	[Fact]
 	public void GlassesToggleShowsTheNewGlassesOnAllThreeAndHidesTheOld()
 	{
@@ -54,12 +66,7 @@ public class MenuTests : SceneTest
 
 		toggle.onToggleClicked(0);
 		toggle.onToggleClicked(2);
-		foreach (GameObject cat in cats)
-		{
-			Assert.False(cat.GetComponent<CuteCatOutfitController>().glasses[0].activeSelf);
-			Assert.True(cat.GetComponent<CuteCatOutfitController>().glasses[2].activeSelf);
-		}
-		Assert.True(handler.buyLabel.enabled);
+		wear(outfit => outfit.glasses, 0, 2);
 		Assert.True(Variables.isGlassesOn);
 		Assert.Equal(2, PlayerPrefs.GetInt("currGlasses1", -1));
 	}
@@ -72,12 +79,7 @@ public class MenuTests : SceneTest
 
 		toggle.onToggleClicked(1);
 		toggle.onToggleClicked(0);
-		foreach (GameObject cat in cats)
-		{
-			Assert.False(cat.GetComponent<CuteCatOutfitController>().hats[1].activeSelf);
-			Assert.True(cat.GetComponent<CuteCatOutfitController>().hats[0].activeSelf);
-		}
-		Assert.True(handler.buyLabel.enabled);
+		wear(outfit => outfit.hats, 1, 0);
 		Assert.True(Variables.isHatOn);
 		Assert.Equal(0, PlayerPrefs.GetInt("currHat2", -1));
 	}
