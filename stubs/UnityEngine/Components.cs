@@ -37,7 +37,7 @@ namespace UnityEngine
 
 	public class Animation : Behaviour { }
 
-	public enum RigidbodyConstraints { None, FreezeAll }
+	public enum RigidbodyConstraints { None }
 	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component

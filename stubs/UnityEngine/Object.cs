@@ -89,7 +89,6 @@ namespace UnityEngine
 			scene.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
@@ -213,7 +212,6 @@ namespace UnityEngine
 		public Transform parent { get; internal set; }
 		internal List<Transform> children = new List<Transform>();
 
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name); }
 
