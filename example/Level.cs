@@ -129,7 +129,8 @@ public static class Level
 		hurdle.AddComponent<HurdleEffectController>();
 
 		hydrant = make("Hydrant", "Hydrant");
-		hydrant.AddComponent<HydrantWaterController>().waterEffect = make("Water", parent: hydrant);
-		hydrant.GetComponent<HydrantWaterController>().waterEffect.SetActive(false);
+		GameObject water = make("Water", parent: hydrant);
+		water.SetActive(false);
+		hydrant.AddComponent<HydrantWaterController>().waterEffect = water;
 	}
 }

@@ -19,26 +19,25 @@ namespace UnityEngine
 
 		internal Object copy() { return (Object)MemberwiseClone(); }
 
+		// The copy stands where the original does.
 		public static Object Instantiate(Object original)
 		{
-			GameObject clone = (GameObject)copyOf(original);
-			Host.wake(clone);
-			return clone;
+			return Instantiate(original, ((GameObject)original).transform.position, Quaternion.identity);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject clone = (GameObject)copyOf(original);
+			GameObject clone = copyOf((GameObject)original);
 			clone.transform.position = position;
 			Host.wake(clone);
 			return clone;
 		}
 
 		// Copies the whole hierarchy; references inside it are pointed at the copies.
-		static Object copyOf(Object original)
+		static GameObject copyOf(GameObject original)
 		{
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
-			GameObject clone = ((GameObject)original).copy(null, copies);
+			GameObject clone = original.copy(null, copies);
 			foreach (Component c in copies.Values.OfType<Component>())
 			{
 				foreach (FieldInfo f in Host.fields(c.GetType()))
