@@ -130,7 +130,7 @@ public class PlayerController : Player {
 
 		GetComponent<PlayerRunningEffectController>().playSkidEffect();
 		isBusy = true;
-		isSkid = false;
+		isSkid = true;
 		// Busy for 0.5 seconds, then ResetSkid gives control back.
 		Invoke("ResetSkid",0.5f);
 	}
@@ -171,12 +171,12 @@ public class PlayerController : Player {
 	/// <summary>
 	/// Damage is a fraction of the bar's fill (0 to 1). If the bar is at 0.2 or less, the hit kills
 	/// instead of being subtracted; e.g. at 0.25, damage 0.1 leaves 0.15, and the next hit ends the
-	/// level.
+	/// level. A call with no damage changes nothing.
 	/// </summary>
 	public void setHealth(float damage)
 	{
-		// Does nothing if the bar was not found or the level is already won.
-		if (!healthBar || Variables.isLevelComplete)
+		// Does nothing if the bar was not found, the level is already won or there is no damage.
+		if (!healthBar || Variables.isLevelComplete || damage == 0f)
 		{
 			return;
 		}

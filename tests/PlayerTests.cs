@@ -86,6 +86,7 @@ public class PlayerTests : SceneTest
 		controller.setHealth(0.1f);
 		Assert.Equal(0.15f, health.fillAmount, 3);
 		Assert.True(enabled<Image>("BloodyScreen"));
+		controller.SkidPlayer();
 		Assert.False(Variables.isLevelFail);
 		controller.setHealth(0.01f);
 		Assert.Equal(0f, health.fillAmount);
