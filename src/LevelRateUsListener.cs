@@ -32,6 +32,7 @@ public class LevelRateUsListener : MonoBehaviour
 			// Only Never sets both flags. Later and Cancel leave the saved flags untouched.
 			Variables.neverRateUs=true;
 			UserPrefs.isRatesUS=true;
+			GameManager.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND,GameManager.GameState.LEVELCOMPLETE);
 		}
 		else if (this.name.Equals("btn_Later"))
 		{

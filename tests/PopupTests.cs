@@ -46,14 +46,16 @@ public class PopupTests : SceneTest
 		Assert.True(GameObject.Find("Background").activeSelf);
 		Assert.False(player.enabled);
 		Assert.True(Variables.neverRateUs && UserPrefs.isRatesUS);
-		Assert.Equal("BUTTONCLICKSOUND", effect());
+		Assert.Equal("LEVELCOMPLETIONSOUND", effect());
+		Assert.True(Variables.isLevelComplete);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetPreviousGameState());
 
+		Variables.isLevelComplete = false;
 		rateUsButton("btn_Later").BtnOnClick();
 		Host.Frame(0.05f);
 		Assert.Null(GameObject.FindWithTag("RateUs"));
 		Assert.Equal("LEVELCOMPLETIONSOUND", effect());
 		Assert.True(Variables.isLevelComplete);
-		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetPreviousGameState());
 		Assert.Equal(new[] { "RateUS:Never", "RateUS:Later" }, GameAnalyticsSDK.GameAnalytics.events);
 	}
 
