@@ -61,7 +61,9 @@ public class RagdollSetter : MonoBehaviour {
         // The animator is disabled first, or it would overwrite the bone poses that physics now
         // drives.
         anim.enabled = false;
-        GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        if (GetComponent<Rigidbody>()) {
+            GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        }
 
         ragdollObject.SetActive(true);
         for (int i = 0; i< nonRagdollObjects.Length; i++) {
@@ -110,7 +112,7 @@ public class RagdollSetter : MonoBehaviour {
 
     private void IgnoreCollisions()
     {
-        Collider[] rigidbodiesOfDeadBody = ragdollObject.GetComponentsInChildren<Collider>();
+        Collider[] rigidbodiesOfDeadBody = ragdollObject.GetComponentsInChildren<Collider>(true);
         Collider playerCollider = GameObject.FindWithTag("Player").GetComponent<Collider>();
 
         // If several non-trigger colliders exist, the last one is kept.

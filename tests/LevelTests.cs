@@ -97,6 +97,13 @@ public class LevelTests : SceneTest
 		Assert.Null(Level.enemy.GetComponent<Rigidbody>());
 		Assert.Null(Level.enemy.GetComponent<PerformanceOptimization>());
 		Assert.False(Level.enemy.GetComponent<Animator>().enabled);
+
+		// A body with no rigidbody at its root is thrown all the same.
+		Level.Build(0);
+		Object.Destroy(Level.enemy.GetComponent<Rigidbody>());
+		Host.Frame(0.05f);
+		Level.enemy.GetComponent<RagdollSetter>().Kill();
+		Assert.Equal(new Vector3(0, 250, 400), GameObject.Find("Pelvis").GetComponent<Rigidbody>().velocity);
 	}
 
 	[Fact]

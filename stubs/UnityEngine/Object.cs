@@ -110,13 +110,14 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 
-		// This object's components, then those of its children; inactive children are skipped.
-		public T[] GetComponentsInChildren<T>()
+		// This object's components, then those of its children; inactive children are skipped unless
+		// includeInactive.
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			IEnumerable<T> found = components.OfType<T>();
 			foreach (Transform child in transform.children)
-				if (child.gameObject.activeSelf)
-					found = found.Concat(child.gameObject.GetComponentsInChildren<T>());
+				if (includeInactive || child.gameObject.activeSelf)
+					found = found.Concat(child.gameObject.GetComponentsInChildren<T>(includeInactive));
 			return found.ToArray();
 		}
 
@@ -173,7 +174,7 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
 	}
 
