@@ -38,21 +38,21 @@ public class PlayerAnimation {
 	
 		playerAnim.SetBool("Walk",false);
 		playerAnim.SetBool("Run",true);
-		playerAnim.SetBool("GetHit",false);
-		playerAnim.SetBool("death", false);
+		playerAnim.SetBool("IsHit",false);
+		playerAnim.SetBool("Death", false);
 	}
 
 	public void WalkAnimation()
 	{
 		playerAnim.SetBool ("Walk", true);
 		playerAnim.SetBool("Run",false);
-		playerAnim.SetBool("GetHit",false);
-		playerAnim.SetBool("death", false);
+		playerAnim.SetBool("IsHit",false);
+		playerAnim.SetBool("Death", false);
 	}
 
 	public void SwimAnimation()
 	{
-		playerAnim.SetBool("death", false);
+		playerAnim.SetBool("Death", false);
 	}
 
 	public void GetHitAnimation()
