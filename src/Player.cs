@@ -33,7 +33,7 @@ public class Player : MonoBehaviour {
 	private Vector3 eulerAngles;
 
 	private PlayerController control;
-	private NPCDetector Dectect;
+	private NPCDetector npcDetector;
 	private PointsManager pointsManager;
 	private GameObject manager;
 
@@ -95,7 +95,7 @@ public class Player : MonoBehaviour {
 	public void InitializeComponents()
 	{
 
-		Dectect = FindObjectOfType<NPCDetector>();
+		npcDetector = FindObjectOfType<NPCDetector>();
 		control = FindObjectOfType<PlayerController>();
 
 		playerObject = gameObject;
