@@ -47,10 +47,10 @@ public class PlayerController : Player {
 		isJump = false;
 		anim.SetFloat("MovementFactor",0.0f);
 
-		// 57.29578 is degrees per radian, so startRotation becomes degrees; the offset keeps the
-		// print's facing matched to the player's heading.
-		leftPrintRotationOffset = playerTransform.eulerAngles.y - dinoLeftFootPrint.startRotation * 57.29578f;
-		rightPrintRotationOffset = playerTransform.eulerAngles.y - dinoRightFootPrint.startRotation * 57.29578f;
+		// Rad2Deg turns startRotation into degrees; the offset keeps the print's facing matched to
+		// the player's heading.
+		leftPrintRotationOffset = playerTransform.eulerAngles.y - dinoLeftFootPrint.startRotation * Mathf.Rad2Deg;
+		rightPrintRotationOffset = playerTransform.eulerAngles.y - dinoRightFootPrint.startRotation * Mathf.Rad2Deg;
 	}
 	
 	public void EnableRadarTutorial()
@@ -103,13 +103,13 @@ public class PlayerController : Player {
 	public void MeleeAttack()
 	{
 
-		float attackEffectDistance = 0.32f;
+		float attackDuration = 0.32f;
 
 		// Ignored while an attack is running; SetFree clears it after 0.32 seconds.
 		if (!isAttack) {
 				isAttack = true;
 				Attack ();
-				Invoke ("SetFree", attackEffectDistance);
+				Invoke ("SetFree", attackDuration);
 		}
 	}
 	
