@@ -50,7 +50,7 @@ public class RagdollSetter : MonoBehaviour {
     /// Add Force or Impulse
     /// </summary>
     private void ActivateRagdoll() {
-        Transform playerRotation = GameObject.FindWithTag("Player").transform;
+        Transform playerTransform = GameObject.FindWithTag("Player").transform;
 
         IgnoreCollisions();
 
@@ -74,7 +74,7 @@ public class RagdollSetter : MonoBehaviour {
 
         // The impulse is 250 up plus 400 along the player's facing, so the body flies the way the
         // player was facing.
-        pelvisRagdoll.AddForce(Vector3.up * 250 + playerRotation.forward * 400, ForceMode.Impulse);
+        pelvisRagdoll.AddForce(Vector3.up * 250 + playerTransform.forward * 400, ForceMode.Impulse);
     }
 
     /// <summary>
@@ -105,14 +105,14 @@ public class RagdollSetter : MonoBehaviour {
         Rigidbody[] rigidbodies = GetComponentsInChildren<Rigidbody>();
 
         for (int i = 0; i < rigidbodies.Length; i++) {
-            rigidbodies[i].GetComponent<Rigidbody>().isKinematic = toggle;
+            rigidbodies[i].isKinematic = toggle;
         }
         
     }
 
     private void IgnoreCollisions()
     {
-        Collider[] rigidbodiesOfDeadBody = ragdollObject.GetComponentsInChildren<Collider>(true);
+        Collider[] collidersOfDeadBody = ragdollObject.GetComponentsInChildren<Collider>(true);
         Collider playerCollider = GameObject.FindWithTag("Player").GetComponent<Collider>();
 
         // If several non-trigger colliders exist, the last one is kept.
@@ -126,11 +126,11 @@ public class RagdollSetter : MonoBehaviour {
             }
         }
 
-        for (int i= 0; i < rigidbodiesOfDeadBody.Length; i++) {
+        for (int i= 0; i < collidersOfDeadBody.Length; i++) {
             // Bones ignore the player and the root body so the ragdoll neither blocks the player
             // nor pushes off its own shell.
-            Physics.IgnoreCollision(rigidbodiesOfDeadBody[i].GetComponent<Collider>(), playerCollider);
-            Physics.IgnoreCollision(rigidbodiesOfDeadBody[i].GetComponent<Collider>(), colliderNonTrigger);
+            Physics.IgnoreCollision(collidersOfDeadBody[i].GetComponent<Collider>(), playerCollider);
+            Physics.IgnoreCollision(collidersOfDeadBody[i].GetComponent<Collider>(), colliderNonTrigger);
         }
 
 

@@ -70,7 +70,7 @@ public class RagdollTest : MonoBehaviour {
         Rigidbody[] rigidbodies = GetComponentsInChildren<Rigidbody>();
 
         for (int i = 0; i < rigidbodies.Length; i++) {
-            rigidbodies[i].GetComponent<Rigidbody>().isKinematic = toggle;
+            rigidbodies[i].isKinematic = toggle;
         }
         
     }
