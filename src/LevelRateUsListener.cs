@@ -64,7 +64,7 @@ public class LevelRateUsListener : MonoBehaviour
 			
 			// get the number and assign to the count variable
 
-			int count = ((int)(Char.GetNumericValue(s[s.Length - 1])));
+			int count = (int)Char.GetNumericValue(s[s.Length - 1]);
 			// loop equal to star count and make them Yellow
 			for(int i=1;i<=count;i++)
 			{

@@ -92,15 +92,13 @@ public class LevelSettingsListener :MonoBehaviour
 		if (UserPrefs.isSound==true)
 		{
 			UserPrefs.isSound=false;
-			Sprite sprite = references.GetSprite("Sound_off");
-			btnSound.GetComponent<Image>().sprite = sprite;
+			btnSound.GetComponent<Image>().sprite = references.GetSprite("Sound_off");
 			SoundManager.Instance.MuteSound();
 		}
 		else
 		{
 			UserPrefs.isSound=true;
-			Sprite sprite = references.GetSprite("Sound_on");
-			btnSound.GetComponent<Image>().sprite = sprite;
+			btnSound.GetComponent<Image>().sprite = references.GetSprite("Sound_on");
 			SoundManager.Instance.UnMuteSound();
 		}
 		UserPrefs.Save();

@@ -50,9 +50,7 @@ public class MissionObjectiveController :MonoBehaviour
 		
 		while (t < 1.0f)
 		{
-			float alpha=canvasGroup.alpha;
-			alpha = Mathf.Lerp(alpha, aValue, t);
-			canvasGroup.alpha = alpha;
+			canvasGroup.alpha = Mathf.Lerp(canvasGroup.alpha, aValue, t);
 			yield return null;
 			t += Time.deltaTime / aTime;
 		}
