@@ -6,12 +6,12 @@ public class TutorialDetector : MonoBehaviour
 {
 	//Display when we see an enemy
 	Image AttackButtonImage;
-	Text t;
-	int i;
+	Text AttackButtonText;
+	int attackPromptCount;
 	
 	void Awake()
 	{
-		i = 0;
+		attackPromptCount = 0;
 		FindObjectOfType<Radar>().enabled = false;
 		// The radar stays off for three seconds after Awake, then EnableRadar turns it back on.
 		Invoke("EnableRadar", 3);
@@ -19,7 +19,7 @@ public class TutorialDetector : MonoBehaviour
 		{
 			// These lookups only run on level 0, so the prompt fields stay null elsewhere.
 			AttackButtonImage = GameObject.Find("AttackNowImage").GetComponent<Image>();
-			t = GameObject.Find("AttackNowText").GetComponent<Text>();
+			AttackButtonText = GameObject.Find("AttackNowText").GetComponent<Text>();
 		}
 	}
 	
@@ -30,15 +30,15 @@ public class TutorialDetector : MonoBehaviour
 	//Detect an enemy when it's been inside the attack radius
 	void OnTriggerEnter(Collider collide)
 	{
-		// i acts as a once-only flag: after the first Enemy or Animal entry it is 1, so the prompt
-		// never shows again this level.
-		if (UserPrefs.currentLevel == 0 && i == 0)
+		// After the first Enemy or Animal entry the count is 1, so the prompt never shows again
+		// this level.
+		if (UserPrefs.currentLevel == 0 && attackPromptCount == 0)
 		{
 			if (collide.gameObject.CompareTag("Enemy") || collide.gameObject.CompareTag("Animal"))
 			{
-				i++;
+				attackPromptCount++;
 				AttackButtonImage.enabled = true;
-				t.enabled = true;
+				AttackButtonText.enabled = true;
 				Invoke("DisableNow", 1);
 			}
 		}
@@ -47,6 +47,6 @@ public class TutorialDetector : MonoBehaviour
 	private void DisableNow()
 	{
 		AttackButtonImage.enabled = false;
-		t.enabled = false;
+		AttackButtonText.enabled = false;
 	}
 }
