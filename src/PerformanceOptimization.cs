@@ -48,12 +48,12 @@ public class PerformanceOptimization : MonoBehaviour
             if (gameObject.CompareTag("Enemy"))
             { body.isKinematic = false; }
             if (anim)
-            { anim.enabled = (true); }
+            { anim.enabled = true; }
 
             EnableScripts(true);
 
             if (rig)
-            { rig.enabled = (true); }
+            { rig.enabled = true; }
         }
 
     }
@@ -65,12 +65,12 @@ public class PerformanceOptimization : MonoBehaviour
             if (body)
             { body.isKinematic = true; }
             if (anim)
-            { anim.enabled = (false); }
+            { anim.enabled = false; }
             
             EnableScripts(false);
 
             if (rig)
-            { rig.enabled = (false); }
+            { rig.enabled = false; }
         }
     }
 }
